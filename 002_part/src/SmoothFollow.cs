@@ -1,0 +1,73 @@
+using UnityEngine;
+
+[System.Serializable]
+/// Makes the camera follow the target on the X and Z axes,  
+/// while the Y coordinate of the camera is damped towards a height  
+/// that grows with the distance between the player and the opponent.
+public partial class SmoothFollow : MonoBehaviour
+{
+	public  SmoothFollow()
+	{
+		state = 1;
+		distance = 10.0f;
+		height = 5.0f;
+		heightDamping = 2.0f;
+		rotationDamping = 3.0f;
+		wantedHeight = 3.2f;
+	}
+
+	public  void Start()
+	{
+		tr = transform;
+		targetpos = GameObject.Find("knight dranzerAI").transform;
+		playerpos = GameObject.Find("knight dranzer").transform;
+		tilt = 1;
+		Quaternion rotation = tr.rotation;
+		rotation.x = 0.76f;
+		tr.rotation = rotation;
+		rotation = tr.rotation;
+		rotation.z = 0;
+		tr.rotation = rotation;
+		rotation = tr.rotation;
+		rotation.y = 0;
+		tr.rotation = rotation;
+	}
+
+	public  void LateUpdate()
+	{
+		// At 60 fps the factor is 2/60, closing about 3% of the height gap per frame.
+		var currentHeight = tr.position.y;
+		// Damp the height
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		// x follows the target exactly and z stays tilt units behind it; only y is damped.
+		tr.position = target.position;
+		Vector3 position = tr.position;
+		position.z = target.position.z - tilt;
+		tr.position = position;
+		// Set the height of the camera
+		position = tr.position;
+		position.y = currentHeight;
+		tr.position = position;
+	}
+
+	public virtual void checkstate()
+	{
+		// Squared distance 9 gives height 9/4.5 + 2 = 4, added to the target's height.
+		height = (rdistance / 4.5f) + 2;
+		rdistance = (playerpos.position - targetpos.position).sqrMagnitude;
+		wantedHeight = target.position.y + height;
+	}
+
+	public virtual void checkstart()
+	{
+		wantedHeight = 3.2f;
+	}
+
+	public virtual void Main()
+	{
+		// Height tracking starts after 5.5 s and refreshes every 0.15 s; checkstart sets the goal
+		// to 3.2 first.
+		InvokeRepeating("checkstate", 5.5f, 0.15f);
+		Invoke("checkstart", 0);
+	}
+}
