@@ -5,6 +5,15 @@ using UnityEngine;
 /// mouse is held down..
 public partial class MouseOrbit : MonoBehaviour
 {
+	public Transform target;
+	public float distance;
+	public float xSpeed;
+	public float ySpeed;
+	public int yMinLimit;
+	public int yMaxLimit;
+	private float x;
+	private float y;
+
 	 public MouseOrbit()
 	{
 		distance = 10f;

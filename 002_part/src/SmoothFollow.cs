@@ -6,6 +6,19 @@ using UnityEngine;
 /// that grows with the distance between the player and the opponent.
 public partial class SmoothFollow : MonoBehaviour
 {
+	public Transform target;
+	private Transform tr;
+	private Transform targetpos;
+	private Transform playerpos;
+	public int state;
+	public float distance;
+	public float height;
+	public float heightDamping;
+	public float rotationDamping;
+	public float wantedHeight;
+	private float rdistance;
+	private int tilt;
+
 	public  SmoothFollow()
 	{
 		state = 1;

@@ -9,6 +9,20 @@ using UnityEngine;
 /// helpful for the battle menu for example.
 public partial class SmoothFollowArcade : MonoBehaviour
 {
+	public Transform target;
+	private Transform tr;
+	// Set by nothing here: the scene gives it the opponent.
+	public Transform targetpos;
+	private Transform playerpos;
+	public int state;
+	public float distance;
+	public float height;
+	public float heightDamping;
+	public float rotationDamping;
+	public float wantedHeight;
+	private float rdistance;
+	private int tilt;
+
 	public  SmoothFollowArcade()
 	{
 		state = 1;

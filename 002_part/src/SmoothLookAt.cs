@@ -6,6 +6,10 @@ using UnityEngine;
 /// using the mouse, so that the player can look around.
 public partial class SmoothLookAt : MonoBehaviour
 {
+	public Transform target;
+	public float damping;
+	public bool smooth;
+
 	 public SmoothLookAt()
 	{
 		damping = 6.0f;

@@ -4,6 +4,9 @@ using UnityEngine;
 /// This script destroys the object that it's attached to a certain amount of time after the scene starts.
 public partial class TimedObjectDestructor : MonoBehaviour
 {
+	public float timeOut;
+	public bool detachChildren;
+
 	 public TimedObjectDestructor()
 	{
 		timeOut = 1.0f;

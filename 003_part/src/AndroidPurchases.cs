@@ -17,7 +17,6 @@ public class AndroidPurchases : ISerializable
 		_purchaseinfos = new List<PurchaseInfo>();
 
         unitygameobjectreceiver = GameObject.Find("UnityGameObjectReceiver").GetComponent<UnityGameObjectReceiver>();
-        started = false;
 	}
 
     private static string publickey =
