@@ -104,7 +104,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject o in scene.ToArray())
 				foreach (Component c in o.components.ToArray())
-					if (o.active && !c.destroyed && c is MonoBehaviour s && when(s)) message(s);
+					if (o.active && c is MonoBehaviour s && when(s)) message(s);
 		}
 
 		static void EndInput()
