@@ -264,7 +264,7 @@ public class MenuTests
 		Assert.True(GameObject.Find("tournament controller2(Clone)"));
 		Play.Start<trytoaddmusic>();
 		Play.Do("frames 3");
-		Assert.Equal(3, Player.scene.Count(o => o.name == "musicenabler(Clone)"));
+		Assert.Single(Player.scene, o => o.name == "musicenabler(Clone)");
 		Play.Start<abackmusiccache>();
 		Play.Do("frames 1");
 		Application.LoadLevel("arena1");

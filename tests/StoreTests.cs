@@ -1,5 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
 using com.platoevolved.inappbilling;
 using UnityEngine;
 using Xunit;
@@ -118,5 +121,11 @@ public class StoreTests
 		Assert.Equal("ads: startRegistrationOrMultiOfferActivity\nads: startMultiOfferActivity\nads: clearRegistrationStorage\n", output.Replace("\r", ""));
 		Application.platform = RuntimePlatform.WindowsEditor;
 		Assert.Empty(Play.Output(() => Play.Do("click Start Multi Offer Screen")));
+		// A fresh copy of the game, in the editor from the start: the first call reaches its guard.
+		AssemblyLoadContext editor = new AssemblyLoadContext("editor", true);
+		Assembly game = editor.LoadFromAssemblyPath(typeof(PontiflexAndroid).Assembly.Location);
+		game.GetType("UnityEngine.Application").GetField("platform").SetValue(null, Enum.ToObject(game.GetType("UnityEngine.RuntimePlatform"), (int)RuntimePlatform.WindowsEditor));
+		game.GetType("PontiflexAndroid").GetMethod("startMultiOfferActivity").Invoke(null, null);
+		editor.Unload();
 	}
 }

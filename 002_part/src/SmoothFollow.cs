@@ -66,8 +66,8 @@ public partial class SmoothFollow : MonoBehaviour
 	public virtual void checkstate()
 	{
 		// Squared distance 9 gives height 9/4.5 + 2 = 4, added to the target's height.
-		height = (rdistance / 4.5f) + 2;
 		rdistance = (playerpos.position - targetpos.position).sqrMagnitude;
+		height = (rdistance / 4.5f) + 2;
 		wantedHeight = target.position.y + height;
 	}
 

@@ -72,8 +72,8 @@ public partial class SmoothFollowArcade : MonoBehaviour
 		if (targetpos)
 		{
 			// Squared distance 9 gives height 9/4.5 + 2 = 4.
-			height = (rdistance / 4.5f) + 2;
 			rdistance = (playerpos.position - targetpos.position).sqrMagnitude;
+			height = (rdistance / 4.5f) + 2;
 			wantedHeight = target.position.y + height;
 		}
 	}

@@ -6,11 +6,14 @@ public class PontiflexAndroid
 	
 	
 	/// <summary>
-	/// Runs once before first use; creating AndroidJavaClass off Android throws, so the type
-	/// initializer fails, and later calls would fail before reaching their platform guards.
+	/// Runs once before first use; creating AndroidJavaClass off Android throws, so the plugin is
+	/// reached on Android only.
 	/// </summary>
 	static PontiflexAndroid()
 	{
+		if( Application.platform != RuntimePlatform.Android )
+			return;
+
 		using( var pluginClass = new AndroidJavaClass( "com.prime31.PontiflexPlugin" ) )
 			_plugin = pluginClass.CallStatic<AndroidJavaObject>( "instance" );
 	}

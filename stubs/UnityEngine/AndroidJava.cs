@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's bridge to Android's Java classes (AndroidJavaObject,
 // AndroidJavaClass). There is no Java here: a class name finds the stand-in C# class of the same
-// namespace and name in stubs/, and calls go to its methods by name.
+// namespace and name in stubs/, and calls go to its methods by name. Off Android, as in the
+// engine, a class can't be reached.
 using System;
 using System.Reflection;
 
@@ -26,7 +27,8 @@ namespace UnityEngine
 	{
 		readonly Type type;
 
-		public AndroidJavaClass(string className) : base(null) => type = Type.GetType(className, true);
+		public AndroidJavaClass(string className) : base(null) =>
+			type = Application.platform == RuntimePlatform.Android ? Type.GetType(className, true) : throw new Exception("AndroidJavaClass needs Android: " + className);
 
 		public void CallStatic(string methodName, params object[] args) => Invoke(type, null, methodName, args);
 
