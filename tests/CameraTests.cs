@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>002_part: cameras.</summary>
+/// <summary>Cameras.</summary>
 public class CameraTests
 {
 	[Fact]

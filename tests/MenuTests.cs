@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>001_part: menus, workshop, stadium select, lotto.</summary>
+/// <summary>Menus, workshop, stadium select, lotto.</summary>
 public class MenuTests
 {
 	static GameObject[] Markers(Lotto lotto) => new[] { lotto.voitto1, lotto.voitto2, lotto.voitto3, lotto.voitto4, lotto.voitto5, lotto.voitto6, lotto.voitto7 };

@@ -7,7 +7,7 @@ using com.platoevolved.inappbilling;
 using UnityEngine;
 using Xunit;
 
-/// <summary>003_part: the store and the ad plug-in's wrapper.</summary>
+/// <summary>The store and the ad plug-in's wrapper.</summary>
 public class StoreTests
 {
 	public StoreTests() => UnityAndroidInterface.owned.Clear();
