@@ -70,22 +70,22 @@ public class Lotto : UnityEngine.MonoBehaviour {
 		s5 = UnityEngine.PlayerPrefs.GetInt("5");
 		s6 = UnityEngine.PlayerPrefs.GetInt("6");
 		s7 = UnityEngine.PlayerPrefs.GetInt("7");
-		n1.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(s1)));
-		n2.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(s2)));
-		n3.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(s3)));
-		n4.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(s4)));
-		n5.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(s5)));
-		n6.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(s6)));
-		n7.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(s7)));
+		n1.text = s1.ToString();
+		n2.text = s2.ToString();
+		n3.text = s3.ToString();
+		n4.text = s4.ToString();
+		n5.text = s5.ToString();
+		n6.text = s6.ToString();
+		n7.text = s7.ToString();
 	}
 	public virtual void OnGUI() {
 		UnityEngine.GUI.skin = skin;
 		// Runs on every OnGUI pass, so the slider value replaces mn each time. The float is
 		// truncated, so 1 to 7 is the full range.
-		mn = ((int)(UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2 - 75)), ((float)(UnityEngine.Screen.height / 2 - 70)), ((float)(150)), ((float)(18))), ((float)(mn)), ((float)(1)), ((float)(7)))));
-		UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2 - 70)), ((float)(UnityEngine.Screen.height / 2 - 80)), ((float)(200)), ((float)(18))), Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Tarvitaan ", mn.ToString()), " numeroa"));
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2 - 155)), ((float)(UnityEngine.Screen.height / 2 - 50)), ((float)(145)), ((float)(50))), "Arvo Lotto-Numerot")) {
-			UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+		mn = (int)UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 75, UnityEngine.Screen.height / 2 - 70, 150, 18), mn, 1, 7);
+		UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 70, UnityEngine.Screen.height / 2 - 80, 200, 18), "Tarvitaan " + mn + " numeroa");
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 155, UnityEngine.Screen.height / 2 - 50, 145, 50), "Arvo Lotto-Numerot")) {
+			UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 			// A manual draw becomes the new reference set s1..s7 and restarts the round count.
 			this.numero1();
 			arvontakierros = 0;
@@ -93,8 +93,8 @@ public class Lotto : UnityEngine.MonoBehaviour {
 			voitot.SetActiveRecursively(false);
 		}
 		// Toggles quick draw on or off. Turning it on hides any earlier win display.
-		if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2 + 8)), ((float)(UnityEngine.Screen.height / 2 - 50)), ((float)(145)), ((float)(50))), "Pika-Arvonta")) {
-			UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+		if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 + 8, UnityEngine.Screen.height / 2 - 50, 145, 50), "Pika-Arvonta")) {
+			UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 			if (arvo == 0) {
 				arvo = 1;
 				voitot.SetActiveRecursively(false);
@@ -109,11 +109,11 @@ public class Lotto : UnityEngine.MonoBehaviour {
 			this.pnumero1();
 		}
 		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape)) {
-			UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+			UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 			UnityEngine.Application.Quit();
 		}
 		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Menu)) {
-			UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+			UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 			UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
 		}
 	}
@@ -178,13 +178,13 @@ public class Lotto : UnityEngine.MonoBehaviour {
 			this.numero6();
 		}
 		else {
-			n1.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[0])));
-			n2.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[1])));
-			n3.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[2])));
-			n4.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[3])));
-			n5.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[4])));
-			n6.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[5])));
-			n7.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[6])));
+			n1.text = num[0].ToString();
+			n2.text = num[1].ToString();
+			n3.text = num[2].ToString();
+			n4.text = num[3].ToString();
+			n5.text = num[4].ToString();
+			n6.text = num[5].ToString();
+			n7.text = num[6].ToString();
 			UnityEngine.PlayerPrefs.SetInt("1", num[0]);
 			UnityEngine.PlayerPrefs.SetInt("2", num[1]);
 			UnityEngine.PlayerPrefs.SetInt("3", num[2]);
@@ -257,13 +257,13 @@ public class Lotto : UnityEngine.MonoBehaviour {
 			this.pnumero6();
 		}
 		else {
-			n1a.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[0])));
-			n2a.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[1])));
-			n3a.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[2])));
-			n4a.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[3])));
-			n5a.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[4])));
-			n6a.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[5])));
-			n7a.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, ((object)(num[6])));
+			n1a.text = num[0].ToString();
+			n2a.text = num[1].ToString();
+			n3a.text = num[2].ToString();
+			n4a.text = num[3].ToString();
+			n5a.text = num[4].ToString();
+			n6a.text = num[5].ToString();
+			n7a.text = num[6].ToString();
 			// Counts every quick-draw round until a win stops it.
 			arvontakierros++;
 			kierros.text = arvontakierros.ToString();
@@ -274,7 +274,7 @@ public class Lotto : UnityEngine.MonoBehaviour {
 			if (mn == 1) {
 				if (num[0] == s1 || num[0] == s2 || num[0] == s3 || num[0] == s4 || num[0] == s5 || num[0] == s6 || num[0] == s7) {
 					arvo = 0;
-					UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+					UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 					voitto1.SetActiveRecursively(true);
 				}
 			}
@@ -283,7 +283,7 @@ public class Lotto : UnityEngine.MonoBehaviour {
 				if (num[0] == s1 || num[0] == s2 || num[0] == s3 || num[0] == s4 || num[0] == s5 || num[0] == s6 || num[0] == s7) {
 					if (num[1] == s1 || num[1] == s2 || num[1] == s3 || num[1] == s4 || num[1] == s5 || num[1] == s6 || num[1] == s7) {
 						arvo = 0;
-						UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+						UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 						voitto1.SetActiveRecursively(false);
 						voitto2.SetActiveRecursively(true);
 					}
@@ -294,7 +294,7 @@ public class Lotto : UnityEngine.MonoBehaviour {
 					if (num[1] == s1 || num[1] == s2 || num[1] == s3 || num[1] == s4 || num[1] == s5 || num[1] == s6 || num[1] == s7) {
 						if (num[2] == s1 || num[2] == s2 || num[2] == s3 || num[2] == s4 || num[2] == s5 || num[2] == s6 || num[2] == s7) {
 							arvo = 0;
-							UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+							UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 							voitto1.SetActiveRecursively(false);
 							voitto2.SetActiveRecursively(false);
 							voitto3.SetActiveRecursively(true);
@@ -308,7 +308,7 @@ public class Lotto : UnityEngine.MonoBehaviour {
 						if (num[2] == s1 || num[2] == s2 || num[2] == s3 || num[2] == s4 || num[2] == s5 || num[2] == s6 || num[2] == s7) {
 							if (num[3] == s1 || num[3] == s2 || num[3] == s3 || num[3] == s4 || num[3] == s5 || num[3] == s6 || num[3] == s7) {
 								arvo = 0;
-								UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+								UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 								voitto1.SetActiveRecursively(false);
 								voitto2.SetActiveRecursively(false);
 								voitto3.SetActiveRecursively(false);
@@ -325,7 +325,7 @@ public class Lotto : UnityEngine.MonoBehaviour {
 							if (num[3] == s1 || num[3] == s2 || num[3] == s3 || num[3] == s4 || num[3] == s5 || num[3] == s6 || num[3] == s7) {
 								if (num[4] == s1 || num[4] == s2 || num[4] == s3 || num[4] == s4 || num[4] == s5 || num[4] == s6 || num[4] == s7) {
 									arvo = 0;
-									UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+									UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 									voitto1.SetActiveRecursively(false);
 									voitto2.SetActiveRecursively(false);
 									voitto3.SetActiveRecursively(false);
@@ -345,7 +345,7 @@ public class Lotto : UnityEngine.MonoBehaviour {
 								if (num[4] == s1 || num[4] == s2 || num[4] == s3 || num[4] == s4 || num[4] == s5 || num[4] == s6 || num[4] == s7) {
 									if (num[5] == s1 || num[5] == s2 || num[5] == s3 || num[5] == s4 || num[5] == s5 || num[5] == s6 || num[5] == s7) {
 										arvo = 0;
-										UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+										UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 										voitto1.SetActiveRecursively(false);
 										voitto2.SetActiveRecursively(false);
 										voitto3.SetActiveRecursively(false);
@@ -370,7 +370,7 @@ public class Lotto : UnityEngine.MonoBehaviour {
 									if (num[5] == s1 || num[5] == s2 || num[5] == s3 || num[5] == s4 || num[5] == s5 || num[5] == s6 || num[5] == s7) {
 										if (num[6] == s1 || num[6] == s2 || num[6] == s3 || num[6] == s4 || num[6] == s5 || num[6] == s6 || num[6] == s7) {
 											arvo = 0;
-											UnityEngine.AudioSource.PlayClipAtPoint(clip, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position);
+											UnityEngine.AudioSource.PlayClipAtPoint(clip, UnityEngine.Camera.main.transform.position);
 											voitto1.SetActiveRecursively(false);
 											voitto2.SetActiveRecursively(false);
 											voitto3.SetActiveRecursively(false);
@@ -392,7 +392,7 @@ public class Lotto : UnityEngine.MonoBehaviour {
 	/// Main is not a Unity event, so these schedules start only if it is called.
 	/// </summary>
 	public virtual void Main() {
-		this.InvokeRepeating("s", ((float)(0)), ((float)(4)));
-		this.InvokeRepeating("save", ((float)(0)), ((float)(15)));
+		this.InvokeRepeating("s", 0, 4);
+		this.InvokeRepeating("save", 0, 15);
 	}
 }
