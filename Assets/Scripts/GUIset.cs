@@ -24,21 +24,14 @@ public class GUIset : UnityEngine.MonoBehaviour {
 	/// plusy are used; for example a 1024-wide screen gives 1024 / 1.2 + 256 ≈ 1109.
 	/// </summary>
 	public virtual void Update() {
-		Tex = ((UnityEngine.Component)this).gameObject.guiTexture;
-		float x = UnityEngine.Screen.width / divx + plusx;
+		Tex = gameObject.guiTexture;
 		UnityEngine.Rect pixelInset = Tex.pixelInset;
-		float f10;
-		UnityEngine.Rect rect;
-		float f11;
-		UnityEngine.Rect rect2;
-		pixelInset.x = f11 = x;
-		rect2 = pixelInset;
+		pixelInset.x = UnityEngine.Screen.width / divx + plusx;
 		// pixelInset is a struct, so the edited copy has to be assigned back before the change
 		// takes effect.
-		Tex.pixelInset = rect2;
-		f10 = UnityEngine.Screen.height / divy + plusy;
-		rect = Tex.pixelInset;
-		rect.y = f10;
-		Tex.pixelInset = rect;
+		Tex.pixelInset = pixelInset;
+		pixelInset = Tex.pixelInset;
+		pixelInset.y = UnityEngine.Screen.height / divy + plusy;
+		Tex.pixelInset = pixelInset;
 	}
 }

@@ -24,20 +24,13 @@ public class GUIsett : UnityEngine.MonoBehaviour {
 	/// divx, divy, plusx and plusy take part.
 	/// </summary>
 	public virtual void Update() {
-		Text = ((UnityEngine.Component)this).gameObject.guiText;
-		float x = UnityEngine.Screen.width / divx + plusx;
+		Text = gameObject.guiText;
 		UnityEngine.Vector2 pixelOffset = Text.pixelOffset;
-		float f10;
-		UnityEngine.Vector2 vector;
-		float f11;
-		UnityEngine.Vector2 vector2;
-		pixelOffset.x = f11 = x;
-		vector2 = pixelOffset;
+		pixelOffset.x = UnityEngine.Screen.width / divx + plusx;
 		// pixelOffset is a Vector2 struct, so the changed copy must be written back to the text.
-		Text.pixelOffset = vector2;
-		f10 = UnityEngine.Screen.height / divy + plusy;
-		vector = Text.pixelOffset;
-		vector.y = f10;
-		Text.pixelOffset = vector;
+		Text.pixelOffset = pixelOffset;
+		pixelOffset = Text.pixelOffset;
+		pixelOffset.y = UnityEngine.Screen.height / divy + plusy;
+		Text.pixelOffset = pixelOffset;
 	}
 }

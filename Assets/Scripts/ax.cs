@@ -7,12 +7,9 @@ public class ax : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public virtual void Start() {
 		if (UnityEngine.Screen.height < 330) {
-			int num = -55;
-			UnityEngine.Vector2 pixelOffset = ((UnityEngine.Component)this).guiText.pixelOffset;
-			UnityEngine.Vector2 vector;
-			pixelOffset.y = num;
-			vector = pixelOffset;
-			((UnityEngine.Component)this).guiText.pixelOffset = vector;
+			UnityEngine.Vector2 pixelOffset = guiText.pixelOffset;
+			pixelOffset.y = -55;
+			guiText.pixelOffset = pixelOffset;
 		}
 	}
 }

@@ -26,60 +26,48 @@ public class resize : MonoBehaviour {
 	/// </summary>
 	public virtual void Start() {
 		if (UnityEngine.Screen.width == 480) {
-			var _width480 = width320;
 			// pixelInset returns a Rect struct copy, so each edit is made on a local and assigned
 			// back; changing the copy alone would leave the GUITexture unchanged.
-			var _width480_ = this.gui.pixelInset;
-			_width480_.width = (float)_width480;
-			this.gui.pixelInset = _width480_;
-			var _height480 = height320;
-			var _height480_ = this.gui.pixelInset;
-			_height480_.height = (float)_height480;
-			this.gui.pixelInset = _height480_;
-			var _x480 = x320;
-			var _x480_ = this.gui.pixelInset;
-			_x480_.x = (float)_x480;
-			this.gui.pixelInset = _x480_;
-			var _y480 = y320;
-			var _y480_ = this.gui.pixelInset;
-			_y480_.y = (float)_y480;
-			this.gui.pixelInset = _y480_;
+			var pixelInset = this.gui.pixelInset;
+			pixelInset.width = width320;
+			this.gui.pixelInset = pixelInset;
+			pixelInset = this.gui.pixelInset;
+			pixelInset.height = height320;
+			this.gui.pixelInset = pixelInset;
+			pixelInset = this.gui.pixelInset;
+			pixelInset.x = x320;
+			this.gui.pixelInset = pixelInset;
+			pixelInset = this.gui.pixelInset;
+			pixelInset.y = y320;
+			this.gui.pixelInset = pixelInset;
 		}
 		if (UnityEngine.Screen.width == 320) {
-			var _width240 = width240;
-			var _width240_ = this.gui.pixelInset;
-			_width240_.width = (float)_width240;
-			this.gui.pixelInset = _width240_;
-			var _height240 = height240;
-			var _height240_ = this.gui.pixelInset;
-			_height240_.height = (float)_height240;
-			this.gui.pixelInset = _height240_;
-			var _x240 = x240;
-			var _x240_ = this.gui.pixelInset;
-			_x240_.x = (float)_x240;
-			this.gui.pixelInset = _x240_;
-			var _y240 = y240;
-			var _y240_ = this.gui.pixelInset;
-			_y240_.y = (float)_y240;
-			this.gui.pixelInset = _y240_;
+			var pixelInset = this.gui.pixelInset;
+			pixelInset.width = width240;
+			this.gui.pixelInset = pixelInset;
+			pixelInset = this.gui.pixelInset;
+			pixelInset.height = height240;
+			this.gui.pixelInset = pixelInset;
+			pixelInset = this.gui.pixelInset;
+			pixelInset.x = x240;
+			this.gui.pixelInset = pixelInset;
+			pixelInset = this.gui.pixelInset;
+			pixelInset.y = y240;
+			this.gui.pixelInset = pixelInset;
 		}
 		if (UnityEngine.Screen.width == 400) {
-			var _width480 = width240;
-			var _width480_ = this.gui.pixelInset;
-			_width480_.width = (float)_width480;
-			this.gui.pixelInset = _width480_;
-			var _height480 = height240;
-			var _height480_ = this.gui.pixelInset;
-			_height480_.height = (float)_height480;
-			this.gui.pixelInset = _height480_;
-			var _x480 = x240;
-			var _x480_ = this.gui.pixelInset;
-			_x480_.x = (float)_x480;
-			this.gui.pixelInset = _x480_;
-			var _y480 = y240;
-			var _y480_ = this.gui.pixelInset;
-			_y480_.y = (float)_y480;
-			this.gui.pixelInset = _y480_;
+			var pixelInset = this.gui.pixelInset;
+			pixelInset.width = width240;
+			this.gui.pixelInset = pixelInset;
+			pixelInset = this.gui.pixelInset;
+			pixelInset.height = height240;
+			this.gui.pixelInset = pixelInset;
+			pixelInset = this.gui.pixelInset;
+			pixelInset.x = x240;
+			this.gui.pixelInset = pixelInset;
+			pixelInset = this.gui.pixelInset;
+			pixelInset.y = y240;
+			this.gui.pixelInset = pixelInset;
 		}
 	}
 	public virtual void Main() {
