@@ -11,7 +11,7 @@ public class IAPLOADTEST : UnityEngine.MonoBehaviour {
 		}
 	}
 	public virtual void OnGUI() {
-		if (UnityEngine.GUILayout.Button("IAP", new UnityEngine.GUILayoutOption[0])) {
+		if (UnityEngine.GUILayout.Button("IAP")) {
 			UnityEngine.Application.LoadLevel("IAP");
 		}
 	}

@@ -108,7 +108,7 @@ public class bo : MonoBehaviour
     {
         // Sums the unlock flags for tops one to fourteen; "bey15" is not counted, so with all
         // fifteen set to 1 this gives 14. A missing key reads as 0.
-        unlocked = PlayerPrefs.GetInt("bey1") + (PlayerPrefs.GetInt("bey2") + (PlayerPrefs.GetInt("bey3") + (PlayerPrefs.GetInt("bey4") + (PlayerPrefs.GetInt("bey5") + (PlayerPrefs.GetInt("bey6") + (PlayerPrefs.GetInt("bey7") + (PlayerPrefs.GetInt("bey8") + (PlayerPrefs.GetInt("bey9") + (PlayerPrefs.GetInt("bey10") + (PlayerPrefs.GetInt("bey11") + (PlayerPrefs.GetInt("bey12") + (PlayerPrefs.GetInt("bey13") + (PlayerPrefs.GetInt("bey14"))))))))))))));
+        unlocked = PlayerPrefs.GetInt("bey1") + PlayerPrefs.GetInt("bey2") + PlayerPrefs.GetInt("bey3") + PlayerPrefs.GetInt("bey4") + PlayerPrefs.GetInt("bey5") + PlayerPrefs.GetInt("bey6") + PlayerPrefs.GetInt("bey7") + PlayerPrefs.GetInt("bey8") + PlayerPrefs.GetInt("bey9") + PlayerPrefs.GetInt("bey10") + PlayerPrefs.GetInt("bey11") + PlayerPrefs.GetInt("bey12") + PlayerPrefs.GetInt("bey13") + PlayerPrefs.GetInt("bey14");
     }
 
     public virtual void  Update ()
@@ -203,71 +203,70 @@ public class bo : MonoBehaviour
         Buttons.allowed = 0;
         // Hides the whole top group first, then re-enables only unlocked tops below; the group
         // must stay off before those calls or locked tops would show too.
-        bey.SetActiveRecursively((false));
-        var _0 = 0;
+        bey.SetActiveRecursively(false);
         // Resets the blade strip to x = 0 so scrolling restarts from the first top.
-        var _1 = blades.transform.position;
-        _1.x = (Single) _0;
-        blades.transform.position = _1;
+        var position = blades.transform.position;
+        position.x = 0;
+        blades.transform.position = position;
         if (PlayerPrefs.GetInt("bey1") == 1)
         {
-            bey1.SetActiveRecursively((true));
+            bey1.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey2") == 1)
         {
-            bey2.SetActiveRecursively((true));
+            bey2.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey3") == 1)
         {
-            bey3.SetActiveRecursively((true));
+            bey3.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey4") == 1)
         {
-            bey4.SetActiveRecursively((true));
+            bey4.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey5") == 1)
         {
-            bey5.SetActiveRecursively((true));
+            bey5.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey6") == 1)
         {
-            bey6.SetActiveRecursively((true));
+            bey6.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey7") == 1)
         {
-            bey7.SetActiveRecursively((true));
+            bey7.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey8") == 1)
         {
-            bey8.SetActiveRecursively((true));
+            bey8.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey9") == 1)
         {
-            bey9.SetActiveRecursively((true));
+            bey9.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey10") == 1)
         {
-            bey10.SetActiveRecursively((true));
+            bey10.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey11") == 1)
         {
-            bey11.SetActiveRecursively((true));
+            bey11.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey12") == 1)
         {
-            bey12.SetActiveRecursively((true));
+            bey12.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey13") == 1)
         {
-            bey13.SetActiveRecursively((true));
+            bey13.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey14") == 1)
         {
-            bey14.SetActiveRecursively((true));
+            bey14.SetActiveRecursively(true);
         }
         if (PlayerPrefs.GetInt("bey15") == 1)
         {
-            bey15.SetActiveRecursively((true));
+            bey15.SetActiveRecursively(true);
         }
         
         // These fifteen objects are switched on for every top, whatever its unlock flag.

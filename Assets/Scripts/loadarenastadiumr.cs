@@ -19,13 +19,11 @@ public class loadarenastadiumr : MonoBehaviour {
 	
 	void Update () {
 
-		bool flag=true;
-
 		if (Input.touchCount>0) {
 			var touch=Input.touches[0];
 			// Only the first touch, and only in the frame it begins, so holding a finger on the
 			// button does not start the load again.
-			if (touch.phase==TouchPhase.Began && guiTexture.HitTest(touch.position) && canload==flag) {
+			if (touch.phase==TouchPhase.Began && guiTexture.HitTest(touch.position) && canload) {
 				stadiums.SetActiveRecursively(false);
 				AudioSource.PlayClipAtPoint(clip,Camera.main.transform.position);
 				gui.texture=pressed;

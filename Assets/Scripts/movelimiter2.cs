@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class movelimiter2 : MonoBehaviour {
 
-	public float mxpos = (-3.63f);
+	public float mxpos = -3.63f;
 	
 	public void Update () {
 		

@@ -14,7 +14,7 @@ public class savemarket : MonoBehaviour
     public virtual void save()
     {
         // Reverses what the workshop opener enables: parts, both arrows, then the background.
-        parts.SetActiveRecursively((false));
+        parts.SetActiveRecursively(false);
         arrow1.active = false;
         arrow2.active = false;
         bg.SetActiveRecursively(false);
