@@ -66,7 +66,7 @@ public class Demo : MonoBehaviour
         }
 
         // if screen size relates to 640x360 scale tach scale to 1. All another scaling done by code
-        if (Screen.width > 640) {
+        if (Screen.width > originalWidth) {
 
             scale.x = Screen.width / originalWidth; // set scale width
             scale.y = Screen.height / originalHeight; // and scale height
